@@ -1,5 +1,8 @@
 [global::System.Serializable]
 public partial class LightOp : global::UnityEngine.MonoBehaviour {
+    public global::UnityEngine.GameObject lop;
+    public float intensity;
+    public float cieloIn;
     public LightOp() {
     }
     public virtual new void Start() {
