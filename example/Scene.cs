@@ -121,28 +121,32 @@ public class Scene
 		foreach (GameObject o in objects.Values)
 		{
 			string line = o.name + " at " + o.transform.position + " facing " + o.transform.forward + (o.activeSelf ? " active" : " inactive");
-			if (o.GetComponent<GUIText>() != null)
+			GUIText text = o.GetComponent<GUIText>();
+			if (text != null)
 			{
-				line += " text \"" + o.GetComponent<GUIText>().text + "\"";
+				line += " text \"" + text.text + "\"";
 			}
 			if (o.renderer != null)
 			{
 				line += " colour " + o.renderer.material.color;
 			}
-			if (o.GetComponent<LensFlare>() != null)
+			LensFlare flare = o.GetComponent<LensFlare>();
+			if (flare != null)
 			{
-				line += " flare " + o.GetComponent<LensFlare>().brightness + (o.GetComponent<LensFlare>().enabled ? " on" : " off");
+				line += " flare " + flare.brightness + (flare.enabled ? " on" : " off");
 			}
-			if (o.GetComponent<Animation>() != null)
+			Animation animation = o.GetComponent<Animation>();
+			if (animation != null)
 			{
-				foreach (AnimationState state in o.GetComponent<Animation>())
+				foreach (AnimationState state in animation)
 				{
 					line += " clip " + state.name + " speed " + state.speed;
 				}
 			}
-			if (o.GetComponent<ParticleSystem>() != null)
+			ParticleSystem particles = o.GetComponent<ParticleSystem>();
+			if (particles != null)
 			{
-				line += " emission " + o.GetComponent<ParticleSystem>().emissionRate;
+				line += " emission " + particles.emissionRate;
 			}
 			output.WriteLine(line);
 		}
