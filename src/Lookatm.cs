@@ -10,9 +10,9 @@ public class Lookatm : MonoBehaviour
 	/// <summary>
 	/// Boolean.Parse throws on text other than "true" or "false".
 	/// </summary>
-	public void ChangeTarget(string mCameraD)
+	public void ChangeTarget(string mTarget)
 	{
-		this.bl2=Boolean.Parse(mCameraD);
+		this.bl2=Boolean.Parse(mTarget);
 	}
 
 	// Update is called once per frame

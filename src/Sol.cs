@@ -18,11 +18,11 @@ public class Sol : MonoBehaviour
 		}
 	}
 	
-	public void ChangeSolSpeed(string mSatelliteSpeed)
+	public void ChangeSolSpeed(string mSolSpeed)
 	{
 		// Unlike the satellite speed, this value is not divided, so "3" plays the clip at triple
 		// speed.
-		speed=float.Parse(mSatelliteSpeed);
+		speed=float.Parse(mSolSpeed);
 	}
 	
 	// Use this for initialization
